@@ -14,7 +14,7 @@ public class ScoreControl : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		if(this.player.getGameState() == PlayerControl.GameState.Play){
+		if(this.player.getGameState() == PlayerControl.GAME_STATE.GAME_STATE_PLAYING){
 			// Casting to int truncates, so y 12.7 shows "12m".
 			this.guiText.text = ((int)this.player.transform.position.y) + "m"; 			
 		}
