@@ -15,13 +15,12 @@ public class CarasuControl : Enemy {
 
 	// Update is called once per frame
 	void Update () {
-		// left and right are inverted relative to their names: moving right stops once x exceeds
-		// left, moving left stops once x drops below right.
-		if (transform.position.x > left)
+		// Moving right stops once x exceeds right, moving left stops once x drops below left.
+		if (transform.position.x > right)
 		{
 			toOrTurn = false;
 		}
-		else if (transform.position.x < right)
+		else if (transform.position.x < left)
 		{
 			toOrTurn = true;
 		}
