@@ -61,13 +61,14 @@ public static class Host {
 		}
 	}
 
-	// The active objects in the camera's view (GUI and all of "top" always), one line a name.
+	// The active objects, one line a name: where they stand in the world (not for GUI, nor in "top",
+	// which has no camera), and the texts they show; then what GUI drew.
 	public static void Print () {
 		Console.WriteLine ("== " + Application.loadedLevelName + ", frame " + Engine.frameCount + (Time.timeScale == 0 ? ", paused" : ""));
-		GameObject camera = Engine.scene.Find (o => o.GetComponent<CameraControl> () != null);
-		foreach (var named in Engine.scene.Where (o => o.activeSelf && InView (o, camera)).GroupBy (o => o.name)) {
+		bool world = Engine.scene.Exists (o => o.GetComponent<CameraControl> () != null);
+		foreach (var named in Engine.scene.Where (o => o.activeSelf).GroupBy (o => o.name)) {
 			GameObject top = named.OrderByDescending (o => o.transform.position.y).First ();
-			bool onScreen = camera == null || OnScreen (top);
+			bool onScreen = !world || top.GetComponent<GUIElement> () != null || top.GetComponent<Text> () != null;
 			string texts = string.Concat (top.GetComponents<GUIText> ().Select (t => t.text)
 				.Concat (top.GetComponents<Text> ().Select (t => t.text))
 				.Where (text => !string.IsNullOrEmpty (text)).Select (text => " \"" + text + "\""));
@@ -84,14 +85,6 @@ public static class Host {
 			Rect p = drawn.position;
 			Console.WriteLine ("  GUI drew " + drawn.image.name + " at " + p.x + ", " + p.y + " size " + p.width + " x " + p.height);
 		}
-	}
-
-	static bool OnScreen (GameObject shown) {
-		return shown.GetComponent<GUIElement> () != null || shown.GetComponent<Text> () != null;
-	}
-
-	static bool InView (GameObject shown, GameObject camera) {
-		return camera == null || OnScreen (shown) || Math.Abs (shown.transform.position.y - camera.transform.position.y) <= 8;
 	}
 
 	static GameObject Make (string name, float x, float y) {
