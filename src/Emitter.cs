@@ -11,10 +11,10 @@ public class Emitter : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// There is no cooldown, so a new enemy is instantiated every frame while the player is
-		// within 5 units below.
+		// The enemy is instantiated once, when the player comes within 5 units below.
 		if (transform.position.y < player.transform.position.y + 5f) {
 			Instantiate(enemy);
+			enabled = false;
 		}
 	}
 }

@@ -78,8 +78,8 @@ public class ObstacleTests {
 		Play.Start ();
 		Assert.Null (Play.Get ("EmittedBall"));
 		Play.MoveTo (Play.Get ("Player"), 0, 41);
-		Play.Frames (2);
-		Assert.NotNull (Play.Get ("EmittedBall"));
+		Play.Frames (3);
+		Assert.Single (Engine.scene, o => o.name == "EmittedBall");
 	}
 
 	// The way a mover goes each frame, one letter a change: Up, Down, Left or Right.
