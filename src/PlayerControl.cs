@@ -47,7 +47,7 @@ public class PlayerControl : MonoBehaviour {
 		freezeTime -= Time.deltaTime;
 
 		// The game ends when stamina or HP reaches zero. gameOver then keeps running each frame,
-		// but the score is only shown once.
+		// but the score is only shown and saved once.
 		if (stamina <= 0 || hp <= 0)
 		{
 			gameOver ();
@@ -100,13 +100,13 @@ public class PlayerControl : MonoBehaviour {
 		// 結果更新
 		if (gameState == GAME_STATE.GAME_STATE_PLAYING) // 二重処理防止
 		{
-			// Only the first call reports a result; later calls still store the score and reapply
-			// the rotation.
+			// Only the first call reports a result and saves the score; later calls reapply the
+			// rotation.
 			gameResult.setScore ((int)gameOverPoint.y);
+			saveScore (gameOverPoint);
 		}
 
 		gameState = GAME_STATE.GAME_STATE_GAME_OVER_ANIMATION;
-		saveScore (gameOverPoint);				
 		// The quaternion (0,0,180,0) flips the sprite 180 degrees about Z.
 		transform.rotation = new Quaternion(0, 0, 180, 0);		// 180度回転
 		// Disabling the collider lets the player fall through everything during the game-over

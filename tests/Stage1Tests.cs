@@ -124,8 +124,9 @@ public class Stage1Tests {
 	public void GameOver_ShowsResultSavesOnlyANewBestAndReports () {
 		Play.Start ();
 		Play.MoveTo (Play.Get ("Player"), 0, 120.5f);
+		Play.Get ("Player").rigidbody2D.velocity = new Vector2 (0, 5);
 		Play.Player.setStamina (0);
-		string printed = Play.Printed (() => Play.Frames (80));
+		string printed = Play.Printed (() => Play.Frames (160));
 		GameObject view = Play.Get ("GameOverView");
 		Assert.True (view.activeSelf);
 		Assert.Equal (new[] { "120m", "通天閣突破", "最高記録！" }, view.GetComponents<Text> ().Select (t => t.text));
