@@ -11,7 +11,7 @@ public class Spot {
 	}
 	
 	public bool isGetted(){
-		int hiPoint = PlayerPrefs.GetInt ("KEY_PLAYER_HI_POINT");
+		int hiPoint = PlayerPrefs.GetInt (PlayerPrefConst.KEY_PLAYER_HI_POINT);
 		// With no saved best, GetInt returns 0, so only spots at height 0 or below count as
 		// reached.
 		if(this.height <= hiPoint){
