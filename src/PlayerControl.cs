@@ -33,10 +33,8 @@ public class PlayerControl : MonoBehaviour {
 
 		if (info.isStartCheckPoint)
 		{
-			Vector3 tempPosition = transform.position;
 			// The checkpoint position replaces the scene's start position entirely.
-			tempPosition = info.startPoint();
-			transform.position = tempPosition;
+			transform.position = info.startPoint();
 		}
 
 		gameOverView.SetActive (false);
