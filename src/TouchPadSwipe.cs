@@ -57,7 +57,6 @@ public class TouchPadSwipe : TouchPad
         // Stored after the delta is computed so that the next frame measures only its own
         // movement.
         lastTouchPos = touch.position;
-        lastTouchPos = touch.position;
 
         if (touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled)
             ResetJoystick();
