@@ -53,13 +53,13 @@ public class MoveEnemyControl : Enemy {
 				if (direction == DIRECTION_TYPE.LEFT)
 				{
 					transform.localPosition -= distance * Time.deltaTime;
-					// The quaternion (0,90,0,0) is not normalized; Unity treats it as a 180° turn
-					// about Y, which mirrors the sprite.
 					transform.localRotation = new Quaternion(0, 0, 0, 0);
 				}
 				else
 				{
 					transform.localPosition += distance * Time.deltaTime;
+					// The quaternion (0,90,0,0) is not normalized; Unity treats it as a 180° turn
+					// about Y, which mirrors the sprite.
 					transform.localRotation = new Quaternion(0, 90, 0, 0);
 				} 
 			}
